@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HUDMenuEventListner : MonoBehaviour
+{
+	public static bool isBrakePressed;
+
+	void Start()
+	{
+		SingeltonBase<SubMenusManager>.Instance.SetHud(gameObject);
+	}
+}

@@ -1,0 +1,5 @@
+public enum AdSizes
+{
+	SMALL,
+	LARGE
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
+{
+	static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (!instance)
+				instance = FindObjectOfType<T>();
+			if (!instance)
+				instance = new GameObject(typeof(T).Name).AddComponent<T>();
+			return instance;
+		}
+	}
+}
