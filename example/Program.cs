@@ -79,8 +79,9 @@ public class Program
 		Show("7. not now, container " + crossPromotion.CrosspromotionContainer.activeSelf + ", overall " + crossPromotion.CrosspromotionContainerOverall.activeSelf);
 
 		menus.DestroyHud();
+		Console.WriteLine("2. HUD destroyed " + !hud);
 		Engine.LoadScene();
-		Console.WriteLine("2. HUD destroyed " + !hud + "; 8. scene loaded, same SubMenusManager " + (SingeltonBase<SubMenusManager>.Instance == menus) + ", same GameManager " + (SingeltonBase<GameManager>.Instance == game));
+		Console.WriteLine("8. scene loaded, same SubMenusManager " + (SingeltonBase<SubMenusManager>.Instance == menus) + ", same GameManager " + (SingeltonBase<GameManager>.Instance == game));
 	}
 
 	public static GameObject Place(string name, string tag)
