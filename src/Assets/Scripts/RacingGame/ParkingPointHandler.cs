@@ -33,8 +33,8 @@ public class ParkingPointHandler : MonoBehaviour {
 		{
 			if(Camera.main.fieldOfView <=120)
 			{
-				float temp = Vector3.Distance(transform.position,SingeltonBase<GameManager>.Instance.gameplayScript.player.transform.position);
-				Camera.main.GetComponent<SmoothFollow>().SetFieldOfView(temp/2.0f);	
+				float distance = Vector3.Distance(transform.position,SingeltonBase<GameManager>.Instance.gameplayScript.player.transform.position);
+				Camera.main.GetComponent<SmoothFollow>().SetFieldOfView(distance/2.0f);	
 			}
 			else
 			{
