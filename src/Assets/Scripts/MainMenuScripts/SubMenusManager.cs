@@ -133,10 +133,10 @@ public class SubMenusManager :  SingeltonBase<SubMenusManager>{
 		}
 		hudPanel.alpha = 0;
 	}
-	public void SetHud(GameObject temp)
+	public void SetHud(GameObject hudObject)
 	{
 		
-		hud  = temp;
+		hud  = hudObject;
 		hudPanel= hud.GetComponent<UIPanel>();
 		hudScript= hud.GetComponent<HUDMenuEventListner>();
 		
