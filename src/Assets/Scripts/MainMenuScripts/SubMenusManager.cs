@@ -155,11 +155,11 @@ public class SubMenusManager :  SingeltonBase<SubMenusManager>{
 	}
 	public void EnableBackground()
 	{
-		GameObject temp = GameObject.FindGameObjectWithTag("SubMenuBackground");
-		if(temp != null)
+		GameObject background = GameObject.FindGameObjectWithTag("SubMenuBackground");
+		if(background != null)
 		{
-			temp.GetComponent<UITexture>().enabled = true;
-			temp.transform.position = new Vector3(temp.transform.position.x,temp.transform.position.y,0);
+			background.GetComponent<UITexture>().enabled = true;
+			background.transform.position = new Vector3(background.transform.position.x,background.transform.position.y,0);
 		}
 	}
 	
